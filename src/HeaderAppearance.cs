@@ -7,14 +7,6 @@ namespace Infragistics.WebUI.Misc
 	/// </summary>
 	public class HeaderAppearance
 	{
-		private Style style = new Style();
-
-		public Style Style
-		{
-			get
-			{
-				return style;
-			}
-		}
+		public Style Style { get; } = new Style();
 	}
 }

@@ -5,37 +5,14 @@ namespace Infragistics.WebUI.Misc
 	/// </summary>
 	public class PanelAutoPostBack
 	{
-		private bool expandedStateChanging;
-		private bool expandedStateChanged;
-
 		/// <summary>
 		/// Posts back in place of the client-side change.
 		/// </summary>
-		public bool ExpandedStateChanging
-		{
-			get
-			{
-				return expandedStateChanging;
-			}
-			set
-			{
-				expandedStateChanging = value;
-			}
-		}
+		public bool ExpandedStateChanging { get; set; }
 
 		/// <summary>
 		/// Posts back after the client-side change.
 		/// </summary>
-		public bool ExpandedStateChanged
-		{
-			get
-			{
-				return expandedStateChanged;
-			}
-			set
-			{
-				expandedStateChanged = value;
-			}
-		}
+		public bool ExpandedStateChanged { get; set; }
 	}
 }

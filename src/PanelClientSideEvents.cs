@@ -6,34 +6,11 @@ namespace Infragistics.WebUI.Misc
 	/// </summary>
 	public class PanelClientSideEvents
 	{
-		private string expandedStateChanging = string.Empty;
-		private string expandedStateChanged = string.Empty;
-
 		/// <summary>
 		/// Returning false from this handler cancels the change.
 		/// </summary>
-		public string ExpandedStateChanging
-		{
-			get
-			{
-				return expandedStateChanging;
-			}
-			set
-			{
-				expandedStateChanging = value;
-			}
-		}
+		public string ExpandedStateChanging { get; set; } = string.Empty;
 
-		public string ExpandedStateChanged
-		{
-			get
-			{
-				return expandedStateChanged;
-			}
-			set
-			{
-				expandedStateChanged = value;
-			}
-		}
+		public string ExpandedStateChanged { get; set; } = string.Empty;
 	}
 }

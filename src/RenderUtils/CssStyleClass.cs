@@ -7,42 +7,20 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 	/// </summary>
 	public class CssStyleClass
 	{
-		#region Members
-
-		private string key;
 		private bool isDefault;
-		private System.Web.UI.WebControls.Style style;
 		private object tag;
-
-		#endregion //Members
-
-		#region public CssStyleClass( string key, bool isDefault, System.Web.UI.WebControls.Style style, object tag )
 
 		public CssStyleClass( string key, bool isDefault, System.Web.UI.WebControls.Style style, object tag )
 		{
-			this.key = key;
+			Key = key;
 			this.isDefault = isDefault;
-			this.style = style;
+			Style = style;
 			this.tag = tag;
 		}
 
-		#endregion //public CssStyleClass( string key, bool isDefault, System.Web.UI.WebControls.Style style, object tag )
+		public string Key { get; }
 
-		public string Key
-		{
-			get
-			{
-				return key;
-			}
-		}
-
-		public System.Web.UI.WebControls.Style Style
-		{
-			get
-			{
-				return style;
-			}
-		}
+		public System.Web.UI.WebControls.Style Style { get; }
 
 		/// <summary>
 		/// True when the style sets neither a CSS class nor anything that renders as CSS.
@@ -51,7 +29,7 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 		{
 			get
 			{
-				return style.CssClass.Length == 0 && style.GetStyleAttributes( null ).Count == 0;
+				return Style.CssClass.Length == 0 && Style.GetStyleAttributes( null ).Count == 0;
 			}
 		}
 
@@ -64,7 +42,7 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 				return null;
 
 			Style filtered = new Style();
-			filtered.CopyFrom( style );
+			filtered.CopyFrom( Style );
 			return filtered;
 		}
 	}

@@ -12,48 +12,20 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 	/// </summary>
 	public abstract class MiscRenderBase
 	{
-		#region Members
-
 		protected WebControl owner;
-
-		private bool isDesignMode;
-
-		private CssStyleClassCollection classes = new CssStyleClassCollection();
-
-		#endregion //Members
-
-		#region protected MiscRenderBase( WebControl owner, bool isDesignMode )
 
 		protected MiscRenderBase( WebControl owner, bool isDesignMode )
 		{
 			this.owner = owner;
-			this.isDesignMode = isDesignMode;
+			IsDesignMode = isDesignMode;
 		}
 
-		#endregion //protected MiscRenderBase( WebControl owner, bool isDesignMode )
-
-		#region Properties
-
-		protected bool IsDesignMode
-		{
-			get
-			{
-				return isDesignMode;
-			}
-		}
+		protected bool IsDesignMode { get; }
 
 		/// <summary>
 		/// The CSS mappings, made anew for each render, in the order their rules are written.
 		/// </summary>
-		protected CssStyleClassCollection Classes
-		{
-			get
-			{
-				return classes;
-			}
-		}
-
-		#endregion //Properties
+		protected CssStyleClassCollection Classes { get; } = new CssStyleClassCollection();
 
 		#region public void Render( HtmlTextWriter writer )
 

@@ -9,56 +9,30 @@ namespace Infragistics.WebUI.WebControls
 	/// </summary>
 	public class Image : IStateManager
 	{
-		#region Members
-
 		private IProvideImageDirectoryResolution provider;
-
-		private StateBag viewState = new StateBag();
-
-		#endregion //Members
-
-		#region Image( IProvideImageDirectoryResolution provider, bool trackViewState )
 
 		public Image( IProvideImageDirectoryResolution provider, bool trackViewState )
 		{
 			this.provider = provider;
 
 			if ( trackViewState )
-				( (IStateManager)viewState ).TrackViewState();
+				( (IStateManager)ViewState ).TrackViewState();
 		}
 
-		#endregion //Image( IProvideImageDirectoryResolution provider, bool trackViewState )
-
-		#region protected StateBag ViewState
-
-		protected StateBag ViewState
-		{
-			get
-			{
-				return viewState;
-			}
-		}
-
-		#endregion //protected StateBag ViewState
-
-		#region public virtual string Url
+		protected StateBag ViewState { get; } = new StateBag();
 
 		public virtual string Url
 		{
 			get
 			{
 				object url = ViewState[ "src" ];
-				return url == null ? string.Empty : url.ToString();
+				return url == null ? string.Empty : (string)url;
 			}
 			set
 			{
 				ViewState[ "src" ] = value;
 			}
 		}
-
-		#endregion //public virtual string Url
-
-		#region protected virtual string UrlResolved
 
 		protected virtual string UrlResolved
 		{
@@ -67,10 +41,6 @@ namespace Infragistics.WebUI.WebControls
 				return ResolveUrl( Url );
 			}
 		}
-
-		#endregion //protected virtual string UrlResolved
-
-		#region URL resolution
 
 		/// <summary>
 		/// Gives a path that the user set as a URL relative to the page.
@@ -88,20 +58,12 @@ namespace Infragistics.WebUI.WebControls
 			return provider.ResolveResourceUrl( resourceName );
 		}
 
-		#endregion //URL resolution
-
-		#region public virtual void Render( HtmlTextWriter writer )
-
 		public virtual void Render( HtmlTextWriter writer )
 		{
 			writer.AddAttribute( HtmlTextWriterAttribute.Src, UrlResolved );
 			writer.RenderBeginTag( HtmlTextWriterTag.Img );
 			writer.RenderEndTag();
 		}
-
-		#endregion //public virtual void Render( HtmlTextWriter writer )
-
-		#region public bool ShouldSerialize()
 
 		/// <summary>
 		/// True once any value has been stored.
@@ -111,31 +73,29 @@ namespace Infragistics.WebUI.WebControls
 			return ViewState.Count > 0;
 		}
 
-		#endregion //public bool ShouldSerialize()
-
 		#region IStateManager
 
 		bool IStateManager.IsTrackingViewState
 		{
 			get
 			{
-				return ( (IStateManager)viewState ).IsTrackingViewState;
+				return ( (IStateManager)ViewState ).IsTrackingViewState;
 			}
 		}
 
 		void IStateManager.LoadViewState( object state )
 		{
-			( (IStateManager)viewState ).LoadViewState( state );
+			( (IStateManager)ViewState ).LoadViewState( state );
 		}
 
 		object IStateManager.SaveViewState()
 		{
-			return ( (IStateManager)viewState ).SaveViewState();
+			return ( (IStateManager)ViewState ).SaveViewState();
 		}
 
 		void IStateManager.TrackViewState()
 		{
-			( (IStateManager)viewState ).TrackViewState();
+			( (IStateManager)ViewState ).TrackViewState();
 		}
 
 		#endregion //IStateManager
