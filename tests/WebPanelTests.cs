@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -172,5 +173,24 @@ public class WebPanelTests
 		Assert.Contains( "[\"open\",\"open closed\",\"\"]", html );
 		Assert.Contains( "<td class=\"open closed\" id=\"WebPanel1_header\" align=\"Left\" style=\"display:none;\">", html );
 		Assert.Contains( "style=\"width:100%;height:100%;\">&nbsp;</td>", html );
+	}
+
+	[Fact]
+	public void PostBackRaisesChangingThenChangedAndACancelKeepsTheState()
+	{
+		var panel = NewPanel();
+		var raised = new List<string>();
+		bool cancel = true;
+		panel.ExpandedStateChanging += ( sender, e ) => { raised.Add( "changing " + panel.Expanded ); e.Cancel = cancel; };
+		panel.ExpandedStateChanged += ( sender, e ) => raised.Add( "changed " + panel.Expanded );
+		panel.AutoPostBack.ExpandedStateChanged = true;
+		Assert.Contains( "[[\"\",false],[\"\",true]]", Render( panel ) );
+
+		( (IPostBackEventHandler)panel ).RaisePostBackEvent( "false" );
+		Assert.True( panel.Expanded );
+		cancel = false;
+		( (IPostBackEventHandler)panel ).RaisePostBackEvent( "false" );
+		Assert.False( panel.Expanded );
+		Assert.Equal( new[] { "changing True", "changing True", "changed False" }, raised );
 	}
 }
