@@ -24,11 +24,6 @@ namespace Infragistics.WebUI.Misc
 		private static readonly object EventExpandedStateChanging = new object();
 		private static readonly object EventExpandedStateChanged = new object();
 
-		private PanelHeader header;
-		private Style panelStyle = new Style();
-		private PanelAutoPostBack autoPostBack = new PanelAutoPostBack();
-		private PanelClientSideEvents clientSideEvents = new PanelClientSideEvents();
-
 		// Kept from one render to the next, since the design-time preview stores state in it.
 		private RenderUpLevelPanel renderer;
 
@@ -36,7 +31,7 @@ namespace Infragistics.WebUI.Misc
 
 		public WebPanel()
 		{
-			header = new PanelHeader( new TwoStateImageButton( this, true ) );
+			Header = new PanelHeader( new TwoStateImageButton( this, true ) );
 		}
 
 		#region Properties
@@ -84,40 +79,16 @@ namespace Infragistics.WebUI.Misc
 			}
 		}
 
-		public PanelAutoPostBack AutoPostBack
-		{
-			get
-			{
-				return autoPostBack;
-			}
-		}
+		public PanelAutoPostBack AutoPostBack { get; } = new PanelAutoPostBack();
 
-		public PanelClientSideEvents ClientSideEvents
-		{
-			get
-			{
-				return clientSideEvents;
-			}
-		}
+		public PanelClientSideEvents ClientSideEvents { get; } = new PanelClientSideEvents();
 
-		public PanelHeader Header
-		{
-			get
-			{
-				return header;
-			}
-		}
+		public PanelHeader Header { get; }
 
 		/// <summary>
 		/// The style of the content area.
 		/// </summary>
-		public Style PanelStyle
-		{
-			get
-			{
-				return panelStyle;
-			}
-		}
+		public Style PanelStyle { get; } = new Style();
 
 		private RenderUpLevelPanel Renderer
 		{
