@@ -111,8 +111,6 @@ namespace Infragistics.WebUI.Misc
 
 		private string createControlPropArray()
 		{
-			StringBuilder sb = new StringBuilder();
-
 			// The client script reads these entries by position, so the order and count must not
 			// change. Strings carry their own quotes; flags and the effect number are written
 			// bare.
@@ -319,14 +317,14 @@ namespace Infragistics.WebUI.Misc
 			if ( IsDesignMode )
 			{
 				Style hstyle = null;
-				CssStyleClass cssMapping = (CssStyleClass)Classes[ "hdrxpnd" ];
+				CssStyleClass cssMapping = Classes[ "hdrxpnd" ];
 
 				if ( null != cssMapping && ! cssMapping.IsEmpty )
 					hstyle = cssMapping.GetFilteredStyle();
 
 				if ( !Panel.Expanded )
 				{
-					cssMapping = (CssStyleClass)Classes[ "hdrclps" ];
+					cssMapping = Classes[ "hdrclps" ];
 					if ( null != cssMapping && ! cssMapping.IsEmpty )
 					{
 						if ( null == hstyle )
@@ -411,7 +409,7 @@ namespace Infragistics.WebUI.Misc
 			if ( IsDesignMode )
 			{
 				Style style = null;
-				CssStyleClass cssMapping = (CssStyleClass)Classes[ "pnl" ];
+				CssStyleClass cssMapping = Classes[ "pnl" ];
 
 				if ( null != cssMapping && ! cssMapping.IsEmpty )
 				{
