@@ -185,15 +185,12 @@ namespace Infragistics.WebUI.Misc
 
 		private string createClientSideEventsPropArray()
 		{
-			bool bAutoPostBackForExpandedStateChanging = Panel.AutoPostBack.ExpandedStateChanging;
-			bool bAutoPostBackForExpandedStateChanged = Panel.AutoPostBack.ExpandedStateChanged;
-
 			// Each event is [handlerName, postBack]. postBack is true only when auto postback is
 			// on for that event and a server handler is attached. The handler name goes in as-is,
 			// between quotes.
 			string[] props = new string[]{
-											 @"[""" + Panel.ClientSideEvents.ExpandedStateChanging +@"""," + ( bAutoPostBackForExpandedStateChanging && Panel.HasExpandedStateChangingHandler ? "true" : "false" ) + "]",
-											 @"[""" + Panel.ClientSideEvents.ExpandedStateChanged +@"""," + ( bAutoPostBackForExpandedStateChanged && Panel.HasExpandedStateChangedHandler ? "true" : "false" ) + "]"
+											 @"[""" + Panel.ClientSideEvents.ExpandedStateChanging +@"""," + ( Panel.AutoPostBack.ExpandedStateChanging && Panel.HasExpandedStateChangingHandler ? "true" : "false" ) + "]",
+											 @"[""" + Panel.ClientSideEvents.ExpandedStateChanged +@"""," + ( Panel.AutoPostBack.ExpandedStateChanged && Panel.HasExpandedStateChangedHandler ? "true" : "false" ) + "]"
 										 }; 
 
 			return convertStringArrayToPropArray( props );
@@ -275,7 +272,7 @@ namespace Infragistics.WebUI.Misc
 
 				style.CssClass	=	bse;
 			}
-			else if ( IsDesignMode )
+			else
 			{
 				// The design-time preview gets a default width of 250px when no width is set.
 				if (owner.ControlStyle.Width == Unit.Empty)
@@ -341,10 +338,8 @@ namespace Infragistics.WebUI.Misc
 							if ( null != clps )
 							{
 								clps.MergeWith( hstyle );
-							}
-
-							if ( null != clps )
 								hstyle = clps;
+							}
 						}
 					}
 				}
@@ -356,9 +351,7 @@ namespace Infragistics.WebUI.Misc
 			}
 			else
 			{
-				string resolvedClass = GetResolvedClassNameString( Panel.Expanded ? "hdrxpnd" : "hdrclps" );
-
-				writer.AddAttribute( HtmlTextWriterAttribute.Class, resolvedClass );
+				writer.AddAttribute( HtmlTextWriterAttribute.Class, GetResolvedClassNameString( Panel.Expanded ? "hdrxpnd" : "hdrclps" ) );
 			}
 
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, GetWebSafeUniqueID() + "_header");
@@ -422,9 +415,7 @@ namespace Infragistics.WebUI.Misc
 			}
 			else
 			{
-				string resolvedClass = GetResolvedClassNameString( "pnl" );
-
-				writer.AddAttribute( HtmlTextWriterAttribute.Class, resolvedClass );
+				writer.AddAttribute( HtmlTextWriterAttribute.Class, GetResolvedClassNameString( "pnl" ) );
 			}
 
 			writer.AddAttribute(HtmlTextWriterAttribute.Id,GetWebSafeUniqueID() + "_content"); 
@@ -509,10 +500,7 @@ namespace Infragistics.WebUI.Misc
 			// gets the expanded header class followed by its own class
 			if ( "hdrclps" == key.ToLower() )
 			{
-				string firstPart = base.GetResolvedClassNameString("hdrxpnd");
-				string secondPart = base.GetResolvedClassNameString("hdrclps");
-				string resolvedClass = firstPart + " " + secondPart;
-				return resolvedClass.Trim();
+				return ( base.GetResolvedClassNameString("hdrxpnd") + " " + base.GetResolvedClassNameString("hdrclps") ).Trim();
 			}					
 			
 			return base.GetResolvedClassNameString( key );
