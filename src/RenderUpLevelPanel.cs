@@ -60,34 +60,35 @@ namespace Infragistics.WebUI.Misc
 
 		protected internal override void RegisterGeneralJavaScript()
 		{
-			string ccommonjs = string.Empty;
+			string commonScriptPath = string.Empty;
 
 			if ( Panel.JavaScriptFileName != null 
 				&& Panel.JavaScriptFileName.Length > 0 
 				&& Panel.JavaScriptFileName.Trim().Length > 0 )
 			{
 				// resolve the path of ig_shared.js relatively to the path of the script file specified
-				ccommonjs = Path.GetDirectoryName( Panel.JavaScriptFileName );
+				commonScriptPath = Path.GetDirectoryName( Panel.JavaScriptFileName );
 				// Only the file name of the shared script path is used, so ig_shared.js is looked
 				// for in the same folder as the custom panel script.
-				ccommonjs = Path.Combine( ccommonjs, Path.GetFileName( "/ig_common/20061clr20/scripts/ig_shared.js" ) );
+				commonScriptPath = Path.Combine( commonScriptPath, Path.GetFileName( "/ig_common/20061clr20/scripts/ig_shared.js" ) );
 				// Path.Combine uses backslashes on Windows, but a script URL needs forward
 				// slashes.
-				ccommonjs = ccommonjs.Replace( @"\", @"/" );
+				commonScriptPath = commonScriptPath.Replace( @"\", @"/" );
 			}
 
-			// A whitespace-only name passes this check but skips the branch above, so ccommonjs
-			// stays empty there too and the shared script is resolved the default way.
+			// A whitespace-only name passes this check but skips the branch above, so
+			// commonScriptPath stays empty there too and the shared script is resolved the default
+			// way.
 			if ( this.Panel.JavaScriptFileName == null || this.Panel.JavaScriptFileName.Length <= 0 )
 			{
 				// If the file name is null or empty string, this means that no resolution will be applied.
 				// In this case, force the IG/ig_shared.js file to use the default resolution for it
-				ccommonjs = string.Empty;
+				commonScriptPath = string.Empty;
 			}
 
 			// The shared script is registered before the panel script so that ig_webpanel.js can
 			// rely on it.
-			ClientScript.RegisterCommonScriptResource( Panel.Page, ccommonjs );
+			ClientScript.RegisterCommonScriptResource( Panel.Page, commonScriptPath );
 			ClientScript.ResolveAndRegisterClientScriptInclude( string.Empty, "Infragistics.WebUI.Misc.WebPanel.js.ig_webpanel.js", Panel.JavaScriptFileName != null && Panel.JavaScriptFileName.Length > 0 ? Panel.JavaScriptFileName : string.Empty, null, Panel, "igpanel" );
 		}
 
@@ -267,10 +268,10 @@ namespace Infragistics.WebUI.Misc
 
 			if(!this.IsDesignMode)
 			{
-				string bse	=	GetResolvedClassNameString( "ctl" );
+				string controlClass	=	GetResolvedClassNameString( "ctl" );
 				style.Reset( );
 
-				style.CssClass	=	bse;
+				style.CssClass	=	controlClass;
 			}
 			else
 			{
@@ -471,7 +472,7 @@ namespace Infragistics.WebUI.Misc
 		{
 			base.CreateCssRegionMappings();
 
-			//in this partilular order
+			//in this particular order
 			Classes.Add( new CssStyleClass( "hdrxpnd", false, Panel.Header.ExpandedAppearance.Style, null ) );
 			// The order in this list is used when the classes are resolved and emitted, so new
 			// entries go at the end.
